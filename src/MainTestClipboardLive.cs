@@ -1,0 +1,132 @@
+using Microsoft.Win32;
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+using ClipboardLivePlugin;
+
+namespace TestClipboard
+{
+    public partial class MainTestClipboardLive : Form
+    {
+        public MainTestClipboardLive()
+        {
+            InitializeComponent();
+        }
+
+        private void Bitmap2LocalButton_Click(object sender, EventArgs e)
+        {
+            string sToClipboard = string.Empty;
+            IDataObject iData = new DataObject();
+            iData = Clipboard.GetDataObject();
+            if (iData.GetDataPresent(DataFormats.Bitmap))
+            {
+                Bitmap img = (Bitmap)iData.GetData(DataFormats.Bitmap);
+                ImageClass imageClass = new ImageClass();
+                string sPath = imageClass.GetTempJpegDirectory();
+
+                if (File.Exists(sPath))
+                    return;
+
+                imageClass.saveBitmapAsJpeg(sPath, img, 100);
+                sToClipboard = @"<img src=""" + sPath + @""" />";
+            }
+        }
+
+
+
+
+        private void Rtf2HtmlButton_Click(object sender, EventArgs e)
+        {
+            string sToClipboard = string.Empty;
+            IDataObject iData = new DataObject();
+            iData = Clipboard.GetDataObject();
+
+            if (iData.GetDataPresent(DataFormats.Rtf) && !iData.GetDataPresent(DataFormats.Html))
+            {
+                string rtfText = (string)iData.GetData(DataFormats.Rtf);
+
+                HtmlRichTextBox htmlRichTextBox = new HtmlRichTextBox();
+                htmlRichTextBox.Rtf = rtfText;
+                string htmlText = htmlRichTextBox.GetHTML(true, true); 
+
+                sToClipboard = htmlText;
+            }
+        }
+
+        private void Rtf2TextButton_Click(object sender, EventArgs e)
+        {
+            string sToClipboard = string.Empty;
+            IDataObject iData = new DataObject();
+            iData = Clipboard.GetDataObject();
+
+            if (iData.GetDataPresent(DataFormats.Rtf) && !iData.GetDataPresent(DataFormats.Html))
+            {
+                string rtfText = (string)iData.GetData(DataFormats.Rtf);
+
+                HtmlRichTextBox htmlRichTextBox = new HtmlRichTextBox();
+                htmlRichTextBox.Rtf = rtfText;
+                string textData = htmlRichTextBox.Text;
+
+                sToClipboard = textData;
+            }
+        }
+
+
+
+        private void Html2FragmentButton_Click(object sender, EventArgs e)
+        {
+            string sToClipboard = string.Empty;
+            IDataObject iData = new DataObject();
+            iData = Clipboard.GetDataObject();
+            if (iData.GetDataPresent(DataFormats.Html))
+            {
+                var cf = CLHtmlFragment.FromClipboard();
+                sToClipboard = cf.SpecialFragment(FragmentType.WithImagesAsHttp);
+            }
+        }
+
+        private void HTML2FragmentLocalButton_Click(object sender, EventArgs e)
+        {
+            string sToClipboard = string.Empty;
+            IDataObject iData = new DataObject();
+            iData = Clipboard.GetDataObject();
+            if (iData.GetDataPresent(DataFormats.Html))
+            {
+                var cf = CLHtmlFragment.FromClipboard();
+                sToClipboard = cf.SpecialFragment(FragmentType.WithImagesAsLocalPath);
+            }
+        }
+
+
+        private void Html2TextButton_Click(object sender, EventArgs e)
+        {
+            string sToClipboard = string.Empty;
+            IDataObject iData = new DataObject();
+            iData = Clipboard.GetDataObject();
+            if (iData.GetDataPresent(DataFormats.Html))
+            {
+                var cf = CLHtmlFragment.FromClipboard();
+                sToClipboard = cf.SpecialFragment(FragmentType.TagsTripped);
+            }
+        }
+
+
+
+        private void TextButton_Click(object sender, EventArgs e)
+        {
+            string sToClipboard = string.Empty;
+
+            IDataObject iData = new DataObject();
+            iData = Clipboard.GetDataObject();
+
+            // Depending on the clipboard's current data format we can process the data differently.
+            if (iData.GetDataPresent(DataFormats.Text) || iData.GetDataPresent(DataFormats.StringFormat) || iData.GetDataPresent(DataFormats.CommaSeparatedValue))
+            {
+                string pastedData = iData.GetData(DataFormats.Text).ToString();
+                sToClipboard = pastedData;
+            }
+        }
+    }
+}
