@@ -1,0 +1,9 @@
+namespace ClipboardLivePlugin
+{
+    public enum FragmentType
+    {
+        WithImagesAsHttp,
+        WithImagesAsLocalPath,
+        TagsTripped
+    }
+}
