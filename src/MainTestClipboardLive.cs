@@ -32,6 +32,8 @@ namespace TestClipboard
                 imageClass.saveBitmapAsJpeg(sPath, img, 100);
                 sToClipboard = @"<img src=""" + sPath + @""" />";
             }
+            if (sToClipboard != string.Empty)
+                Clipboard.SetText(sToClipboard);
         }
 
 
@@ -53,6 +55,8 @@ namespace TestClipboard
 
                 sToClipboard = htmlText;
             }
+            if (sToClipboard != string.Empty)
+                Clipboard.SetText(sToClipboard);
         }
 
         private void Rtf2TextButton_Click(object sender, EventArgs e)
@@ -71,6 +75,8 @@ namespace TestClipboard
 
                 sToClipboard = textData;
             }
+            if (sToClipboard != string.Empty)
+                Clipboard.SetText(sToClipboard);
         }
 
 
@@ -85,6 +91,8 @@ namespace TestClipboard
                 var cf = CLHtmlFragment.FromClipboard();
                 sToClipboard = cf.SpecialFragment(FragmentType.WithImagesAsHttp);
             }
+            if (sToClipboard != string.Empty)
+                Clipboard.SetText(sToClipboard);
         }
 
         private void HTML2FragmentLocalButton_Click(object sender, EventArgs e)
@@ -97,6 +105,8 @@ namespace TestClipboard
                 var cf = CLHtmlFragment.FromClipboard();
                 sToClipboard = cf.SpecialFragment(FragmentType.WithImagesAsLocalPath);
             }
+            if (sToClipboard != string.Empty)
+                Clipboard.SetText(sToClipboard);
         }
 
 
@@ -110,6 +120,8 @@ namespace TestClipboard
                 var cf = CLHtmlFragment.FromClipboard();
                 sToClipboard = cf.SpecialFragment(FragmentType.TagsTripped);
             }
+            if (sToClipboard != string.Empty)
+                Clipboard.SetText(sToClipboard);
         }
 
 
@@ -127,6 +139,8 @@ namespace TestClipboard
                 string pastedData = iData.GetData(DataFormats.Text).ToString();
                 sToClipboard = pastedData;
             }
+            if (sToClipboard != string.Empty)
+                Clipboard.SetText(sToClipboard);
         }
     }
 }
