@@ -41,6 +41,7 @@ public class ButtonTests
     public void ButtonsLeaveTheClipboardAloneWithoutTheirFormat()
     {
         Clipboard.SetText("only text");
+        Assert.Null(CLHtmlFragment.FromClipboard());
         Click("Html2TextButton");
         Assert.Equal("only text", Clipboard.GetText());
 

@@ -28,13 +28,16 @@ public class HtmlFragmentTests : IDisposable
             {
                 HttpListenerContext context = server.GetContext();
                 Size size = context.Request.Url.AbsolutePath == "/docs/a.png" ? new Size(3, 2) : new Size(5, 4);
-                using (Bitmap png = new Bitmap(size.Width, size.Height))
-                    png.Save(context.Response.OutputStream, ImageFormat.Png);
+                if (context.Request.Url.AbsolutePath == "/docs/gone.png")
+                    context.Response.StatusCode = 404;
+                else
+                    using (Bitmap png = new Bitmap(size.Width, size.Height))
+                        png.Save(context.Response.OutputStream, ImageFormat.Png);
                 context.Response.Close();
             }
         });
 
-        string fragment = "Tom &amp; Jerry <img src=\"a.png\"> <img alt=\"b\" src=\"/img/b.png\" />";
+        string fragment = "Tom &amp; Jerry <img src=\"a.png\"> <img alt=\"b\" src=\"/img/b.png\" /> <img src=\"gone.png\">";
         string header = "Version:0.9\r\nStartHTML:{0:D10}\r\nEndHTML:{1:D10}\r\nStartFragment:{2:D10}\r\nEndFragment:{3:D10}\r\nSourceURL:" + site + "docs/page.html\r\n";
         string before = "<html><body>Grüße aus Köln <!--StartFragment-->";
         int startHtml = Encoding.UTF8.GetByteCount(string.Format(header, 0, 0, 0, 0));
@@ -54,7 +57,7 @@ public class HtmlFragmentTests : IDisposable
     public void ImagesAsHttpAreAbsoluteOnTheSourceSite()
     {
         ButtonTests.Click("Html2FragmentButton");
-        Assert.Equal("Tom &amp; Jerry <img src=\"" + site + "docs/a.png\"> <img alt=\"b\" src=\"" + site + "img/b.png\" />", Clipboard.GetText());
+        Assert.Equal("Tom &amp; Jerry <img src=\"" + site + "docs/a.png\"> <img alt=\"b\" src=\"" + site + "img/b.png\" /> <img src=\"" + site + "docs/gone.png\">", Clipboard.GetText());
     }
 
     [Fact]
@@ -62,7 +65,8 @@ public class HtmlFragmentTests : IDisposable
     {
         ButtonTests.Click("HTML2FragmentLocalButton");
         MatchCollection sources = Regex.Matches(Clipboard.GetText(), "src=\"([^\"]+)\"");
-        Assert.Equal(2, sources.Count);
+        Assert.Equal(3, sources.Count);
+        Assert.Equal(site + "docs/gone.png", sources[2].Groups[1].Value);
         using (Bitmap a = new Bitmap(sources[0].Groups[1].Value))
         using (Bitmap b = new Bitmap(sources[1].Groups[1].Value))
         {
@@ -76,6 +80,6 @@ public class HtmlFragmentTests : IDisposable
     public void Html2TextGivesTheFragmentsTextAlone()
     {
         ButtonTests.Click("Html2TextButton");
-        Assert.Equal("Tom & Jerry  ", Clipboard.GetText());
+        Assert.Equal("Tom & Jerry   ", Clipboard.GetText());
     }
 }

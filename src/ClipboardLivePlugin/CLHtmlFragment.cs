@@ -18,10 +18,13 @@ namespace ClipboardLivePlugin
 
         /// <summary>
         /// Reads the CF_HTML header; its StartFragment and EndFragment offsets count bytes of the UTF-8 text.
+        /// Gives null when the clipboard holds no HTML.
         /// </summary>
         public static CLHtmlFragment FromClipboard()
         {
             string cfHtml = (string)Clipboard.GetData(DataFormats.Html);
+            if (cfHtml == null)
+                return null;
             byte[] bytes = Encoding.UTF8.GetBytes(cfHtml);
             int startFragment = int.Parse(Regex.Match(cfHtml, @"StartFragment:(\d+)").Groups[1].Value);
             int endFragment = int.Parse(Regex.Match(cfHtml, @"EndFragment:(\d+)").Groups[1].Value);
@@ -46,7 +49,16 @@ namespace ClipboardLivePlugin
                     return match.Value;
                 string src = imageUri.AbsoluteUri;
                 if (type == FragmentType.WithImagesAsLocalPath)
-                    src = SaveImageLocally(src);
+                {
+                    try
+                    {
+                        src = SaveImageLocally(src);
+                    }
+                    catch (Exception)
+                    {
+                        // An image that can't be fetched or read as a bitmap keeps its http link.
+                    }
+                }
                 return match.Groups[1].Value + src;
             }, RegexOptions.IgnoreCase);
         }
