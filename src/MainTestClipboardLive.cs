@@ -18,8 +18,7 @@ namespace TestClipboard
         private void Bitmap2LocalButton_Click(object sender, EventArgs e)
         {
             string sToClipboard = string.Empty;
-            IDataObject iData = new DataObject();
-            iData = Clipboard.GetDataObject();
+            IDataObject iData = Clipboard.GetDataObject();
             if (iData.GetDataPresent(DataFormats.Bitmap))
             {
                 Bitmap img = (Bitmap)iData.GetData(DataFormats.Bitmap);
@@ -42,8 +41,7 @@ namespace TestClipboard
         private void Rtf2HtmlButton_Click(object sender, EventArgs e)
         {
             string sToClipboard = string.Empty;
-            IDataObject iData = new DataObject();
-            iData = Clipboard.GetDataObject();
+            IDataObject iData = Clipboard.GetDataObject();
 
             if (iData.GetDataPresent(DataFormats.Rtf) && !iData.GetDataPresent(DataFormats.Html))
             {
@@ -62,8 +60,7 @@ namespace TestClipboard
         private void Rtf2TextButton_Click(object sender, EventArgs e)
         {
             string sToClipboard = string.Empty;
-            IDataObject iData = new DataObject();
-            iData = Clipboard.GetDataObject();
+            IDataObject iData = Clipboard.GetDataObject();
 
             if (iData.GetDataPresent(DataFormats.Rtf) && !iData.GetDataPresent(DataFormats.Html))
             {
@@ -84,8 +81,7 @@ namespace TestClipboard
         private void Html2FragmentButton_Click(object sender, EventArgs e)
         {
             string sToClipboard = string.Empty;
-            IDataObject iData = new DataObject();
-            iData = Clipboard.GetDataObject();
+            IDataObject iData = Clipboard.GetDataObject();
             if (iData.GetDataPresent(DataFormats.Html))
             {
                 var cf = CLHtmlFragment.FromClipboard();
@@ -98,8 +94,7 @@ namespace TestClipboard
         private void HTML2FragmentLocalButton_Click(object sender, EventArgs e)
         {
             string sToClipboard = string.Empty;
-            IDataObject iData = new DataObject();
-            iData = Clipboard.GetDataObject();
+            IDataObject iData = Clipboard.GetDataObject();
             if (iData.GetDataPresent(DataFormats.Html))
             {
                 var cf = CLHtmlFragment.FromClipboard();
@@ -113,8 +108,7 @@ namespace TestClipboard
         private void Html2TextButton_Click(object sender, EventArgs e)
         {
             string sToClipboard = string.Empty;
-            IDataObject iData = new DataObject();
-            iData = Clipboard.GetDataObject();
+            IDataObject iData = Clipboard.GetDataObject();
             if (iData.GetDataPresent(DataFormats.Html))
             {
                 var cf = CLHtmlFragment.FromClipboard();
@@ -130,8 +124,7 @@ namespace TestClipboard
         {
             string sToClipboard = string.Empty;
 
-            IDataObject iData = new DataObject();
-            iData = Clipboard.GetDataObject();
+            IDataObject iData = Clipboard.GetDataObject();
 
             // Depending on the clipboard's current data format we can process the data differently.
             if (iData.GetDataPresent(DataFormats.Text) || iData.GetDataPresent(DataFormats.StringFormat) || iData.GetDataPresent(DataFormats.CommaSeparatedValue))
