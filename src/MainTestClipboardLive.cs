@@ -49,9 +49,7 @@ namespace TestClipboard
 
                 HtmlRichTextBox htmlRichTextBox = new HtmlRichTextBox();
                 htmlRichTextBox.Rtf = rtfText;
-                string htmlText = htmlRichTextBox.GetHTML(true, true); 
-
-                sToClipboard = htmlText;
+                sToClipboard = htmlRichTextBox.GetHTML(true, true);
             }
             if (sToClipboard != string.Empty)
                 Clipboard.SetText(sToClipboard);
@@ -68,9 +66,7 @@ namespace TestClipboard
 
                 HtmlRichTextBox htmlRichTextBox = new HtmlRichTextBox();
                 htmlRichTextBox.Rtf = rtfText;
-                string textData = htmlRichTextBox.Text;
-
-                sToClipboard = textData;
+                sToClipboard = htmlRichTextBox.Text;
             }
             if (sToClipboard != string.Empty)
                 Clipboard.SetText(sToClipboard);
@@ -129,8 +125,7 @@ namespace TestClipboard
             // Depending on the clipboard's current data format we can process the data differently.
             if (iData.GetDataPresent(DataFormats.Text) || iData.GetDataPresent(DataFormats.StringFormat) || iData.GetDataPresent(DataFormats.CommaSeparatedValue))
             {
-                string pastedData = iData.GetData(DataFormats.Text).ToString();
-                sToClipboard = pastedData;
+                sToClipboard = iData.GetData(DataFormats.Text).ToString();
             }
             if (sToClipboard != string.Empty)
                 Clipboard.SetText(sToClipboard);
