@@ -23,7 +23,7 @@ namespace TestClipboard
             {
                 Bitmap img = (Bitmap)iData.GetData(DataFormats.Bitmap);
                 ImageClass imageClass = new ImageClass();
-                string sPath = imageClass.GetTempJpegDirectory();
+                string sPath = imageClass.GetTempJpegPath();
 
                 if (File.Exists(sPath))
                     return;

@@ -77,8 +77,8 @@ public class ButtonTests
     public void ImageClassSavesTheBitmapAsJpegAtNewPaths()
     {
         ImageClass imageClass = new ImageClass();
-        string sPath = imageClass.GetTempJpegDirectory();
-        Assert.NotEqual(sPath, imageClass.GetTempJpegDirectory());
+        string sPath = imageClass.GetTempJpegPath();
+        Assert.NotEqual(sPath, imageClass.GetTempJpegPath());
         using (Bitmap img = new Bitmap(12, 8))
         {
             using (Graphics graphics = Graphics.FromImage(img))

@@ -69,7 +69,7 @@ namespace ClipboardLivePlugin
             using (Bitmap img = new Bitmap(new MemoryStream(webClient.DownloadData(url))))
             {
                 ImageClass imageClass = new ImageClass();
-                string sPath = imageClass.GetTempJpegDirectory();
+                string sPath = imageClass.GetTempJpegPath();
                 imageClass.saveBitmapAsJpeg(sPath, img, 100);
                 return sPath;
             }

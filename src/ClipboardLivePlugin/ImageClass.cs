@@ -11,7 +11,7 @@ namespace ClipboardLivePlugin
         /// <summary>
         /// Full path of a new .jpg file in the plugin's own temporary folder.
         /// </summary>
-        public string GetTempJpegDirectory()
+        public string GetTempJpegPath()
         {
             string sDirectory = Path.Combine(Path.GetTempPath(), "ClipboardLivePlugin");
             Directory.CreateDirectory(sDirectory);
